@@ -6,18 +6,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using Android;
-using Android.Content;
-using Android.Content.PM;
-using Android.OS;
-using Android.Views;
-using Android.Widget;
-using Android.Runtime;
 using Microsoft.Xna.Framework.Media;
-using Android.Util;
-using Java.Interop;
-using Android.Provider;
-using Android.Gms.Ads;
 
 namespace Tank_Shooter
 {

@@ -1,7 +1,6 @@
 #region Using Statements
 using System;
 using System.Collections.Generic;
-using Android.App;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
@@ -149,25 +148,6 @@ namespace Tank_Shooter
 		/// Screen and level states. Exactly one is active at a time and selects what Update and
 		/// Draw run.
 		/// </summary>
-		private enum state
-		{
-			gameOver,
-			scroll,
-			scroll1,
-			mainmenu,
-			help,
-			levSelect,
-			level1,
-			level2,
-			level3 ,
-			level4,
-			level5,
-			level6,
-			level7,
-			level8,
-			level9,
-			level10,
-		};
 		private state gameState;
         /// <summary>
         /// Full-screen and landscape only. InactiveSleepTime throttles updates to once a second
