@@ -3013,6 +3013,178 @@ protected override void Update(GameTime gameTime)
             base.Update(gameTime);
         }
 
+        protected override void Draw(GameTime gameTime)
+        {
+            GraphicsDevice.Clear(Color.Black);
+            // Everything is drawn in the 800x480 design space and scaled to the display.
+            spriteBatch.Begin(SpriteSortMode.Deferred, null, null, null, null, null, globalTransformation);
+            switch (gameState)
+            {
+                case state.menu:
+                    spriteBatch.Draw(MenuBack, Vector2.Zero, Color.White);
+                    spriteBatch.Draw(menuBomb, menuBall1Position, Color.White);
+                    if (MisHit)
+                    {
+                        spriteBatch.Draw(explode, menuBall1Position, explodeRectangle, Color.White);
+                    }
+                    bPlay.Draw(spriteBatch);
+                    bExit.Draw(spriteBatch);
+                    helpBut.Draw(spriteBatch);
+                    break;
+                case state.help:
+                    spriteBatch.Draw(helpBackGround, Vector2.Zero, Color.White);
+                    break;
+                case state.gameOver:
+                    spriteBatch.Draw(gBack, Vector2.Zero, Color.White);
+                    gameOverButton.Draw(spriteBatch);
+                    break;
+                case state.Stages:
+                    spriteBatch.Draw(levBack, Vector2.Zero, Color.White);
+                    lev1Button.Draw(spriteBatch);
+                    lev2Button.Draw(spriteBatch);
+                    lev3Button.Draw(spriteBatch);
+                    lev4Button.Draw(spriteBatch);
+                    lev5Button.Draw(spriteBatch);
+                    lev6Button.Draw(spriteBatch);
+                    lev7Button.Draw(spriteBatch);
+                    lev8Button.Draw(spriteBatch);
+                    lev9Button.Draw(spriteBatch);
+                    lev10Button.Draw(spriteBatch);
+                    // A lock covers each level whose level before it is not completed.
+                    if (!lev1Completed)
+                    {
+                        spriteBatch.Draw(lock2, lev2Button.position, Color.White);
+                    }
+                    if (!lev2Completed)
+                    {
+                        spriteBatch.Draw(lock3, lev3Button.position, Color.White);
+                    }
+                    if (!lev3Completed)
+                    {
+                        spriteBatch.Draw(lock4, lev4Button.position, Color.White);
+                    }
+                    if (!lev4Completed)
+                    {
+                        spriteBatch.Draw(lock5, lev5Button.position, Color.White);
+                    }
+                    if (!lev5Completed)
+                    {
+                        spriteBatch.Draw(lock6, lev6Button.position, Color.White);
+                    }
+                    if (!lev6Completed)
+                    {
+                        spriteBatch.Draw(lock7, lev7Button.position, Color.White);
+                    }
+                    if (!lev7Completed)
+                    {
+                        spriteBatch.Draw(lock8, lev8Button.position, Color.White);
+                    }
+                    if (!lev8Completed)
+                    {
+                        spriteBatch.Draw(lock9, lev9Button.position, Color.White);
+                    }
+                    if (!lev9Completed)
+                    {
+                        spriteBatch.Draw(lock10, lev10Button.position, Color.White);
+                    }
+                    break;
+                case state.level1:
+                    drawLevel(lev1Background, sc3, sc4, 3, false, false);
+                    break;
+                case state.level2:
+                    drawLevel(lev1Background, sc3, sc4, 4, false, false);
+                    break;
+                case state.level3:
+                    drawLevel(lev2Background, sc5, sc6, 5, false, false);
+                    break;
+                case state.level4:
+                    drawLevel(lev2Background, sc5, sc6, 4, true, true);
+                    break;
+                case state.level5:
+                    drawLevel(lev3Background, sc7, sc8, 3, true, true);
+                    break;
+                case state.level6:
+                    drawLevel(lev3Background, sc7, sc8, 4, true, true);
+                    break;
+                case state.level7:
+                    drawLevel(lev4Background, sc9, sc10, 3, false, false);
+                    break;
+                case state.level8:
+                    drawLevel(lev4Background, sc9, sc10, 5, false, false);
+                    break;
+                case state.level9:
+                    drawLevel(lev4Background, sc11, sc12, 5, true, false);
+                    break;
+                case state.level10:
+                    drawLevel(lev4Background, sc11, sc12, 5, true, true);
+                    break;
+            }
+            spriteBatch.End();
+            base.Draw(gameTime);
+        }
 
+        /// <summary>
+        /// Draws a level as its Update moves it: the first bombs bombs, and the obstacles that the
+        /// level's updateObs4 (obstacle) and updateObs5 (obstacle1 too) move.
+        /// </summary>
+        private void drawLevel(Texture2D background, scrolling near1, scrolling near2, int bombs, bool drawObstacle, bool drawObstacle1)
+        {
+            spriteBatch.Draw(background, Vector2.Zero, Color.White);
+            sc1.Draw(spriteBatch);
+            sc2.Draw(spriteBatch);
+            near1.Draw(spriteBatch);
+            near2.Draw(spriteBatch);
+            if (drawObstacle)
+            {
+                spriteBatch.Draw(obstacle, obsRectangle, Color.White);
+            }
+            if (drawObstacle1)
+            {
+                spriteBatch.Draw(obstacle1, obsRectangle1, Color.White);
+            }
+            Texture2D[] bombTextures = { bomb1, bomb2, bomb3, bomb4, bomb5 };
+            Rectangle[] bombRectangles = { bomb1Rectangle, bomb2Rectangle, bomb3Rectangle, bomb4Rectangle, bomb5Rectangle };
+            bool[] bombsHit = { isHit1, isHit2, isHit3, isHit4, isHit5 };
+            Vector2[] explodePositions = { explodePos1, explodePos2, explodePos3, explodePos4, explodePos5 };
+            for (int i = 0; i < bombs; i++)
+            {
+                // A hit bomb shows the explosion until it comes back.
+                if (bombsHit[i])
+                {
+                    spriteBatch.Draw(explode, explodePositions[i], explodeRectangle, Color.White);
+                }
+                else
+                {
+                    spriteBatch.Draw(bombTextures[i], bombRectangles[i], Color.White);
+                }
+            }
+            spriteBatch.Draw(player, ll, playerRectangle, Color.White);
+            foreach (PBullet b in bullets)
+            {
+                b.Draw(spriteBatch);
+            }
+            spriteBatch.Draw(healthTexture, healthRect, Color.White);
+            spriteBatch.DrawString(healthFont, "Health", new Vector2(10, 30), Color.White);
+            spriteBatch.DrawString(scoreFont, "Score: " + playerScore, new Vector2(560, 20), Color.White);
+            spriteBatch.DrawString(RequiredScoreFont, "Required: " + rqscore, new Vector2(560, 50), Color.White);
+            if (fontDraw)
+            {
+                spriteBatch.Draw(lcomp, new Vector2(200, 190), Color.White);
+                spriteBatch.DrawString(levcompFont, "Level completed", new Vector2(320, 228), Color.Black);
+                if (gameState == state.level10)
+                {
+                    spriteBatch.Draw(finalBallText1, finalBallPos1, Color.White);
+                    spriteBatch.Draw(finalBallText2, finalBallPos2, Color.White);
+                    spriteBatch.Draw(finalBallText3, finalBallPos3, Color.White);
+                    spriteBatch.Draw(finalBallText4, finalBallPos4, Color.White);
+                }
+            }
+            if (isPaused)
+            {
+                spriteBatch.Draw(pauseTexture, new Vector2(250, 190), Color.White);
+                btnPlay.Draw(spriteBatch);
+                btnExit.Draw(spriteBatch);
+            }
+        }
     }
 }
