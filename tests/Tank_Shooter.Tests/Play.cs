@@ -44,9 +44,10 @@ namespace Tank_Shooter.Tests
         }
 
         /// <summary>
-        /// Starts a game, runs the test on it and closes it.
+        /// Starts a game, runs the test on it and closes it. A fresh game starts without saved
+        /// progress.
         /// </summary>
-        public static void Run(Action<Play> test)
+        public static void Run(Action<Play> test, bool fresh = true)
         {
             ExceptionDispatchInfo failure = null;
             using (var done = new ManualResetEventSlim())
@@ -55,6 +56,10 @@ namespace Tank_Shooter.Tests
                 {
                     try
                     {
+                        if (fresh)
+                        {
+                            Store.DeleteFile(ProgressFile);
+                        }
                         var play = new Play();
                         try { test(play); } finally { play.Game.Dispose(); }
                     }
@@ -66,7 +71,17 @@ namespace Tank_Shooter.Tests
             failure?.Throw();
         }
 
+        public const string ProgressFile = "newText.txt";
+
         public static IsolatedStorageFile Store => IsolatedStorageFile.GetUserStoreForApplication();
+
+        public static string[] Progress()
+        {
+            using (var reader = new StreamReader(Store.OpenFile(ProgressFile, FileMode.Open)))
+            {
+                return reader.ReadToEnd().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
 
         public void Step(double seconds = Frame)
         {
