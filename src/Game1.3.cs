@@ -3040,52 +3040,22 @@ protected override void Update(GameTime gameTime)
                     break;
                 case state.Stages:
                     spriteBatch.Draw(levBack, Vector2.Zero, Color.White);
-                    lev1Button.Draw(spriteBatch);
-                    lev2Button.Draw(spriteBatch);
-                    lev3Button.Draw(spriteBatch);
-                    lev4Button.Draw(spriteBatch);
-                    lev5Button.Draw(spriteBatch);
-                    lev6Button.Draw(spriteBatch);
-                    lev7Button.Draw(spriteBatch);
-                    lev8Button.Draw(spriteBatch);
-                    lev9Button.Draw(spriteBatch);
-                    lev10Button.Draw(spriteBatch);
+                    cButton[] levelButtons = { lev1Button, lev2Button, lev3Button, lev4Button, lev5Button,
+                        lev6Button, lev7Button, lev8Button, lev9Button, lev10Button };
+                    Texture2D[] locks = { lock2, lock3, lock4, lock5, lock6, lock7, lock8, lock9, lock10 };
+                    bool[] completed = { lev1Completed, lev2Completed, lev3Completed, lev4Completed, lev5Completed,
+                        lev6Completed, lev7Completed, lev8Completed, lev9Completed };
+                    foreach (cButton button in levelButtons)
+                    {
+                        button.Draw(spriteBatch);
+                    }
                     // A lock covers each level whose level before it is not completed.
-                    if (!lev1Completed)
+                    for (int i = 0; i < locks.Length; i++)
                     {
-                        spriteBatch.Draw(lock2, lev2Button.position, Color.White);
-                    }
-                    if (!lev2Completed)
-                    {
-                        spriteBatch.Draw(lock3, lev3Button.position, Color.White);
-                    }
-                    if (!lev3Completed)
-                    {
-                        spriteBatch.Draw(lock4, lev4Button.position, Color.White);
-                    }
-                    if (!lev4Completed)
-                    {
-                        spriteBatch.Draw(lock5, lev5Button.position, Color.White);
-                    }
-                    if (!lev5Completed)
-                    {
-                        spriteBatch.Draw(lock6, lev6Button.position, Color.White);
-                    }
-                    if (!lev6Completed)
-                    {
-                        spriteBatch.Draw(lock7, lev7Button.position, Color.White);
-                    }
-                    if (!lev7Completed)
-                    {
-                        spriteBatch.Draw(lock8, lev8Button.position, Color.White);
-                    }
-                    if (!lev8Completed)
-                    {
-                        spriteBatch.Draw(lock9, lev9Button.position, Color.White);
-                    }
-                    if (!lev9Completed)
-                    {
-                        spriteBatch.Draw(lock10, lev10Button.position, Color.White);
+                        if (!completed[i])
+                        {
+                            spriteBatch.Draw(locks[i], levelButtons[i + 1].position, Color.White);
+                        }
                     }
                     break;
                 case state.level1:

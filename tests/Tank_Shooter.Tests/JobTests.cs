@@ -17,16 +17,21 @@ namespace Tank_Shooter.Tests
             });
         }
 
+        /// <summary>
+        /// Taps an exit button with level 1 completed: progress is saved and the game closes.
+        /// </summary>
+        static void ExitSavesAndCloses(Play play, float x, float y)
+        {
+            play.Set("lev1Completed", true);
+            play.Tap(x, y);
+            Assert.True(play.Get<bool>("_shouldExit"));
+            Assert.Equal("True", Play.Progress()[0]);
+        }
+
         [Fact]
         public void ExitOnTheMenuSavesProgressAndCloses()
         {
-            Play.Run(play =>
-            {
-                play.Set("lev1Completed", true);
-                play.Tap(400, 280);
-                Assert.True(play.Get<bool>("_shouldExit"));
-                Assert.Equal("True", Play.Progress()[0]);
-            });
+            Play.Run(play => ExitSavesAndCloses(play, 400, 280));
         }
 
         [Fact]
@@ -150,10 +155,7 @@ namespace Tank_Shooter.Tests
                 Assert.False(play.Get<bool>("isPaused"));
                 Assert.True(play.Get<Rectangle>("bomb1Rectangle").X < bomb.X);
                 play.Back();
-                play.Set("lev1Completed", true);
-                play.Tap(750, 350);
-                Assert.True(play.Get<bool>("_shouldExit"));
-                Assert.Equal("True", Play.Progress()[0]);
+                ExitSavesAndCloses(play, 750, 350);
             });
         }
 
