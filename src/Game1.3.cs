@@ -15,7 +15,9 @@ protected override void Update(GameTime gameTime)
         {
             if (isPaused)
             {     
+                btnPlay.Click -= new EventHandler(btnPlay_Click);
                 btnPlay.Click += new EventHandler(btnPlay_Click);
+                btnExit.Click -= new EventHandler(btnExit_Click);
                 btnExit.Click += new EventHandler(btnExit_Click);
             }
 
@@ -88,6 +90,7 @@ protected override void Update(GameTime gameTime)
                      // there.
                      MediaPlayer.Stop();
                     touchGameOvr();
+                    gameOverButton.Click -= new EventHandler(gameOverButton_Click);
                     gameOverButton.Click += new EventHandler(gameOverButton_Click);
                     break;
                 case state.Stages:
@@ -244,6 +247,8 @@ protected override void Update(GameTime gameTime)
                         {
                             for (int i = 0; i < bullets.Count; i++)
                             {
+                                // A shell killed by an earlier pass scores no more.
+                                if (!b.isActive) continue;
                                 // Each passing test plays the blast sound, adds to playerScore and
                                 // sets the hit flag that starts this target's explosion timer.
                                 if (b.bulletRectangle.Intersects(bomb1Rectangle))
@@ -616,12 +621,13 @@ protected override void Update(GameTime gameTime)
                         {
                             for (int i = 0; i < bullets.Count; i++)
                             {
+                                if (!bullets[i].isActive) continue;
                                 if (bullets[i].bulletRectangle.Intersects(bomb1Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit1 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
 
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb2Rectangle))
@@ -629,7 +635,7 @@ protected override void Update(GameTime gameTime)
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit2 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
 
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb3Rectangle))
@@ -637,14 +643,14 @@ protected override void Update(GameTime gameTime)
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit3 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb4Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit4 = true;
-                                      b.Kill();
+                                      bullets[i].Kill();
                                 }
                             }
                         }
@@ -921,40 +927,41 @@ protected override void Update(GameTime gameTime)
                         {
                             for (int i = 0; i < bullets.Count; i++)
                             {
+                                if (!bullets[i].isActive) continue;
                                 if (bullets[i].bulletRectangle.Intersects(bomb1Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit1 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb2Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit2 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb3Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit3 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb4Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit4 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb5Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit5 = true;
-                                     b.Kill();
+                                     bullets[i].Kill();
                                }
                             }
                         }
@@ -1196,39 +1203,40 @@ protected override void Update(GameTime gameTime)
                         {
                             for (int i = 0; i < bullets.Count; i++)
                             {
+                                if (!bullets[i].isActive) continue;
                                 if (bullets[i].bulletRectangle.Intersects(bomb1Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit1 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb2Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit2 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb3Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit3 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb4Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit4 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 // A shell touching obsRectangle scores nothing. The removal pass
                                 // below tests only targets, not obstacles.
                                 if (bullets[i].bulletRectangle.Intersects(obsRectangle))
                                 {                                                     
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                               
                             }
@@ -1442,38 +1450,39 @@ protected override void Update(GameTime gameTime)
                         {
                             for (int i = 0; i < bullets.Count; i++)
                             {
+                                if (!bullets[i].isActive) continue;
                                 if (bullets[i].bulletRectangle.Intersects(bomb1Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit1 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb2Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit2 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb3Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit3 = true;
-                                     b.Kill();
+                                     bullets[i].Kill();
                                 }
                                 // Shells touching obsRectangle or obsRectangle1 score nothing and
                                 // are not taken out by the removal pass below.
                                 if (bullets[i].bulletRectangle.Intersects(obsRectangle))
                                 {
                                     
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(obsRectangle1))
                                 {
 
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                             }
                         }
@@ -1715,33 +1724,34 @@ protected override void Update(GameTime gameTime)
                         {
                             for (int i = 0; i < bullets.Count; i++)
                             {
+                                if (!bullets[i].isActive) continue;
                                 if (bullets[i].bulletRectangle.Intersects(bomb1Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit1 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb2Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit2 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb3Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit3 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb4Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit4 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                     
                                 }
                                 // Obstacle contact scores nothing, and the removal pass below does
@@ -1749,12 +1759,12 @@ protected override void Update(GameTime gameTime)
                                 if (bullets[i].bulletRectangle.Intersects(obsRectangle))
                                 {
 
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(obsRectangle1))
                                 {
 
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
 
                             }
@@ -1963,26 +1973,27 @@ protected override void Update(GameTime gameTime)
                         {
                             for (int i = 0; i < bullets.Count; i++)
                             {
+                                if (!bullets[i].isActive) continue;
                                 if (bullets[i].bulletRectangle.Intersects(bomb1Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit1 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb2Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit2 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb3Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit3 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                               
                             }
@@ -2252,40 +2263,41 @@ protected override void Update(GameTime gameTime)
                         {
                             for (int i = 0; i < bullets.Count; i++)
                             {
+                                if (!bullets[i].isActive) continue;
                                 if (bullets[i].bulletRectangle.Intersects(bomb1Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit1 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb2Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit2 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb3Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit3 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb4Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit4 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb5Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit5 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 
                             }
@@ -2553,46 +2565,47 @@ protected override void Update(GameTime gameTime)
                         {
                             for (int i = 0; i < bullets.Count; i++)
                             {
+                                if (!bullets[i].isActive) continue;
                                 if (bullets[i].bulletRectangle.Intersects(bomb1Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit1 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb2Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit2 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb3Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit3 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb4Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit4 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb5Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit5 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 // Only obsRectangle is tested in level 9. A shell touching it
                                 // scores nothing and stays in the list.
                                 if (bullets[i].bulletRectangle.Intersects(obsRectangle))
                                 {
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
 
 
@@ -2864,50 +2877,51 @@ protected override void Update(GameTime gameTime)
                         {
                             for (int i = 0; i < bullets.Count; i++)
                             {
+                                if (!bullets[i].isActive) continue;
                                 if (bullets[i].bulletRectangle.Intersects(bomb1Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit1 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb2Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit2 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb3Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit3 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb4Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit4 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(bomb5Rectangle))
                                 {
                                     blastSound.Play();
                                     playerScore += 1;
                                     isHit5 = true;
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 // Both obstacles stop shells without scoring, and neither is
                                 // tested by the removal pass.
                                 if (bullets[i].bulletRectangle.Intersects(obsRectangle))
                                 {
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
                                 if (bullets[i].bulletRectangle.Intersects(obsRectangle1))
                                 {
-                                    b.Kill();
+                                    bullets[i].Kill();
                                 }
 
                             }

@@ -26,15 +26,14 @@ namespace Tank_Shooter
                     return;
                 }
             }
-            // A new bullet is added only when the pool is empty; if every pooled bullet is active,
-            // this shot is dropped and no bullet is added.
-            if ((from i in bullets select i).Count<PBullet>() < 1)
+            // With no inactive bullet left (the pool is empty or every bullet is in flight), one
+            // bullet is added and fires this shot.
+            if ((from i in bullets where !i.isActive select i).Count<PBullet>() < 1)
             {
                 for (int a = 0; a < 1; a++)
                 {
-                    // The added bullet is not activated, so the shot that triggered the growth
-                    // does not fire; it can be reused from the next call onward.
                     bullets.Add(new PBullet());
+                    bullets[bullets.Count - 1].ActivateBullet(point, center, bulletTexture);
                 }
             }
         }

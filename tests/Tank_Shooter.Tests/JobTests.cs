@@ -49,13 +49,27 @@ namespace Tank_Shooter.Tests
                     play.Step();
                 }
                 Assert.True(play.Get<bool>("isHit1"));
-                Assert.True(play.Game.PlayerScore > 0);
+                Assert.Equal(1, play.Game.PlayerScore);
                 Assert.Equal(14, play.Game.bullets.Count);
                 play.Wait(1.9);
                 Assert.True(play.Get<bool>("isHit1"));
                 play.Wait(0.2);
                 Assert.False(play.Get<bool>("isHit1"));
                 Assert.InRange(play.Get<Rectangle>("bomb1Rectangle").X, 990, 1000);
+            });
+            // From level 2 on, the hit is scored once and the other shell in flight flies on.
+            Play.Run(play =>
+            {
+                play.State = Game1.state.level2;
+                play.Set("bomb1Rectangle", new Rectangle(400, 330, 40, 40));
+                play.Tap(430, 350);
+                play.Tap(700, 100);
+                for (int frame = 0; frame < 30 && !play.Get<bool>("isHit1"); frame++)
+                {
+                    play.Step();
+                }
+                Assert.Equal(1, play.Game.PlayerScore);
+                Assert.Single(play.Game.bullets, b => b.isActive);
             });
         }
 
@@ -132,7 +146,8 @@ namespace Tank_Shooter.Tests
                 play.Set("health", 0.0);
                 play.Step();
                 Assert.Equal(Game1.state.gameOver, play.State);
-                play.Step();
+                play.Wait(0.5);
+                Assert.Equal(1, play.Handlers("gameOverButton"));
                 play.Tap(550, 305);
                 Assert.Equal(Game1.state.menu, play.State);
                 Assert.Equal(90, play.Get<double>("health"));
@@ -151,6 +166,8 @@ namespace Tank_Shooter.Tests
                 Rectangle bomb = play.Get<Rectangle>("bomb1Rectangle");
                 play.Wait(1);
                 Assert.Equal(bomb, play.Get<Rectangle>("bomb1Rectangle"));
+                Assert.Equal(1, play.Handlers("btnPlay"));
+                Assert.Equal(1, play.Handlers("btnExit"));
                 play.Tap(750, 70);
                 Assert.False(play.Get<bool>("isPaused"));
                 Assert.True(play.Get<Rectangle>("bomb1Rectangle").X < bomb.X);

@@ -126,6 +126,12 @@ namespace Tank_Shooter.Tests
 
         public void Set(string field, object value) => Field(field).SetValue(Game, value);
 
+        /// <summary>
+        /// How many handlers a button's Click holds.
+        /// </summary>
+        public int Handlers(string button) =>
+            ((Delegate)typeof(cButton).GetField("Click", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Get<cButton>(button)))?.GetInvocationList().Length ?? 0;
+
         static FieldInfo Field(string name) =>
             typeof(Game1).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
             ?? typeof(Game).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);

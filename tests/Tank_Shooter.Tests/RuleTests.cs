@@ -84,7 +84,7 @@ namespace Tank_Shooter.Tests
         }
 
         [Fact]
-        public void FireBulletReusesAnInactiveShellAndGrowsAnEmptyPoolWithoutFiring()
+        public void FireBulletReusesAnInactiveShellAndElseAddsOneThatFires()
         {
             Play.Run(play =>
             {
@@ -98,11 +98,11 @@ namespace Tank_Shooter.Tests
                     b.isActive = true;
                 }
                 play.Game.FireBullet(new Vector2(500, 350), new Vector2(98, 350));
-                Assert.Equal(15, bullets.Count);
+                Assert.Equal(16, bullets.Count);
+                Assert.True(bullets[15].isActive);
                 bullets.Clear();
                 play.Game.FireBullet(new Vector2(500, 350), new Vector2(98, 350));
-                Assert.Single(bullets);
-                Assert.False(bullets[0].isActive);
+                Assert.True(Assert.Single(bullets).isActive);
             });
         }
 
